@@ -147,7 +147,6 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
 		public Quaternion localRotation { get { return new Quaternion { eulerAngles = localEulerAngles }; } set { localEulerAngles = value.eulerAngles; } }
-		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
 		public void Rotate(Vector3 angles) { localEulerAngles = localEulerAngles + angles; }
 		public int childCount { get { return children.Count; } }
 
