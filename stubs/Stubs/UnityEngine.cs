@@ -145,7 +145,6 @@ namespace UnityEngine
 			get { return up == null ? local : up.position + local; }
 			set { local = up == null ? value : value - up.position; }
 		}
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
 		public Quaternion localRotation { get { return new Quaternion { eulerAngles = localEulerAngles }; } set { localEulerAngles = value.eulerAngles; } }
 		public void Rotate(Vector3 angles) { localEulerAngles = localEulerAngles + angles; }
 		public int childCount { get { return children.Count; } }

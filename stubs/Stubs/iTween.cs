@@ -64,18 +64,18 @@ public class iTween : MonoBehaviour
 		Destroy(this);
 	}
 
+	/// <summary>World angles are the local ones here, since parents are not rotated.</summary>
 	Vector3 Value
 	{
 		get
 		{
-			if (kind == "rotate") return local ? transform.localEulerAngles : transform.eulerAngles;
+			if (kind == "rotate") return transform.localEulerAngles;
 			if (kind == "scale") return transform.localScale;
 			return local ? transform.localPosition : transform.position;
 		}
 		set
 		{
-			if (kind == "rotate" && local) transform.localEulerAngles = value;
-			else if (kind == "rotate") transform.eulerAngles = value;
+			if (kind == "rotate") transform.localEulerAngles = value;
 			else if (kind == "scale") transform.localScale = value;
 			else if (local) transform.localPosition = value;
 			else transform.position = value;
