@@ -12,7 +12,8 @@ public class iTween : MonoBehaviour
 
 	string kind;
 	Hashtable args;
-	bool local, begun, paused, over;
+	EaseType ease;
+	bool local, pingPong, begun, paused, over;
 	float elapsed, delay, time;
 	Vector3 from, to;
 
@@ -51,6 +52,8 @@ public class iTween : MonoBehaviour
 		tween.args = args;
 		tween.local = args.ContainsKey("islocal") && Convert.ToBoolean(args["islocal"]);
 		tween.delay = Number("delay", args, 0f);
+		tween.ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
+		tween.pingPong = args.ContainsKey("looptype") && (LoopType)args["looptype"] == LoopType.pingPong;
 	}
 
 	static float Number(string key, Hashtable args, float otherwise)
@@ -100,7 +103,6 @@ public class iTween : MonoBehaviour
 		if (elapsed < delay) return;
 		if (!begun) Begin();
 		float run = elapsed - delay;
-		bool pingPong = args.ContainsKey("looptype") && (LoopType)args["looptype"] == LoopType.pingPong;
 		if (pingPong)
 		{
 			float p = time <= 0f ? 1f : run / time % 2f;
@@ -125,7 +127,6 @@ public class iTween : MonoBehaviour
 
 	float Ease(float t)
 	{
-		EaseType ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
 		switch (ease)
 		{
 			case EaseType.easeOutQuad: return 1f - (1f - t) * (1f - t);
