@@ -16,19 +16,15 @@ public class GameTests
 		+ "drag part5 3 1.5\ndrag part6 5 1.5\nwait 0.5\n";
 
 	/// <summary>Runs the commands and returns what the game printed meanwhile.</summary>
-	static string Run(string commands)
-	{
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		Host.Run(new StringReader(commands));
-		return output.ToString();
-	}
+	static string Run(string commands) { return Capture(() => Host.Run(new StringReader(commands))); }
 
-	static string Start()
+	static string Start() { return Capture(Host.Begin); }
+
+	static string Capture(Action play)
 	{
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
-		Host.Begin();
+		play();
 		return output.ToString();
 	}
 
