@@ -186,9 +186,9 @@ public class GameTests
 	}
 
 	[Fact]
-	public void DisabledButtonIgnoresAClick()
+	public void DisabledButtonIgnoresAClickEvenOnTheFirstFrameAfterALoad()
 	{
 		Start();
-		Assert.DoesNotContain("LoadLevel 2", Run("click play\nwait 1.5\nclick exhaust\nwait 0.1"));
+		Assert.DoesNotContain("LoadLevel 2", Run("click play\nclick exhaust\nwait 0.1"));
 	}
 }

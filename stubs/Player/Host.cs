@@ -91,7 +91,7 @@ public static class Host
 			Console.WriteLine("no button on " + target.name);
 			return;
 		}
-		button.Click();
+		Engine.Click(button.Click);
 		Frames(1);
 	}
 

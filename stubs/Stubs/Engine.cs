@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: not Unity. A frame runs in this order: Start for each
-// behaviour not yet started, the mouse message, Update for each enabled behaviour, the physics step,
+// behaviour not yet started, the mouse message and a host's click, Update for each enabled behaviour, the physics step,
 // pending Destroys, a pending level load. The host presses the mouse and holds keys, and
 // LevelBuilder, which the host sets, makes a level's objects.
 using System;
@@ -20,6 +20,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static GameObject pressed;
 		static bool pressing, releasing;
+		static Action click;
 
 		/// <summary>Every object goes, then LevelBuilder makes level n's.</summary>
 		public static void LoadLevel(int n)
@@ -48,6 +49,12 @@ namespace UnityEngine
 				pressing = releasing = false;
 				target.SendMessage(message);
 			}
+			if (click != null)
+			{
+				Action c = click;
+				click = null;
+				c();
+			}
 			foreach (MonoBehaviour b in Live())
 				if (b.started) Call(b, "Update", null);
 			Physics();
@@ -66,6 +73,9 @@ namespace UnityEngine
 		}
 
 		public static void Release() { releasing = true; }
+
+		/// <summary>A click goes out on the next frame, after the Starts, as the mouse message does.</summary>
+		public static void Click(Action action) { click = action; }
 
 		public static void SetKey(KeyCode key, bool held)
 		{
