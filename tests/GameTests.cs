@@ -93,6 +93,7 @@ public class GameTests
 		Run("click screw1\nclick screw2\nclick screw3\nclick screw4\nwait 3");
 		Run("drag brush -1.2 1.2 220\ndrag brush -1.2 -1.2 220\ndrag brush 1.2 -1.2 220\ndrag brush 1.2 1.2 220\nwait 3");
 		Assert.True(Alpha("part3") <= 0f);
+		Assert.Equal(1f, Alpha("part3a"), 2);
 		Assert.True(GameManager.Instance.close);
 		string output = Run("click screw1\nclick screw2\nclick screw3\nclick screw4\nwait 1.5\nclick next");
 		Assert.Contains("animation screw4 close", output);

@@ -1,6 +1,7 @@
 // Makes a level's objects from the levels' layouts (../levels.txt), which stand in for the Unity
 // scene files. A line: name, tag, world x and y, parent, component class names, then name=value
-// for the public fields the scene editor would set (active=false leaves the object inactive).
+// for the public fields the scene editor would set (active=false leaves the object inactive, alpha=A
+// sets its sprite's starting alpha).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,6 +41,11 @@ public static class Levels
 			if (key == "active")
 			{
 				o.SetActive(bool.Parse(value));
+				continue;
+			}
+			if (key == "alpha")
+			{
+				o.GetComponent<tk2dSprite>().color.a = float.Parse(value, CultureInfo.InvariantCulture);
 				continue;
 			}
 			foreach (Component c in o.GetComponents<Component>())
