@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop: not Unity. A frame runs in this order: Start for each
-// behaviour not yet started, the mouse message and a host's click, Update for each enabled behaviour, the physics step,
-// pending Destroys, a pending level load. The host presses the mouse and holds keys, and
-// LevelBuilder, which the host sets, makes a level's objects.
+// behaviour not yet started, the mouse message and a host's click, Update for each enabled
+// behaviour, the physics step, pending Destroys, a pending level load. The host presses the mouse,
+// clicks and holds keys, and LevelBuilder, which the host sets, makes a level's objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
