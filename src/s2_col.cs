@@ -30,10 +30,11 @@ public class s2_col : MonoBehaviour {
 				}
 			//Star shine and make a sound after that sprite put in correct position.
 			else{
-				// This branch runs once alpha reaches 0 or less; it destroys the part's collider,
-				// so the trigger should stop and check goes up once for this wing.
+				// This branch runs once alpha reaches 0 or less; it disables the part's collider at
+				// once, so the trigger stops and check goes up once for this wing.
 				check++;
 				GameObject.Find ("Arrow5").GetComponent <tk2dSprite>().color = new Color(1,1,1,0);
+				GameObject.Find("part1").GetComponent<BoxCollider>().enabled = false;
 				Destroy(GameObject.Find("part1").GetComponent<BoxCollider>());
 				Destroy(GameObject.Find("part1").GetComponent<Rigidbody>());
 				GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();
@@ -50,6 +51,7 @@ public class s2_col : MonoBehaviour {
 			else{
 				check++;
 				GameObject.Find ("Arrow6").GetComponent <tk2dSprite>().color = new Color(1,1,1,0);
+				GameObject.Find("part2").GetComponent<BoxCollider>().enabled = false;
 				Destroy(GameObject.Find("part2").GetComponent<BoxCollider>());
 				Destroy(GameObject.Find("part2").GetComponent<Rigidbody>());
 				GameObject.Find("stars3").GetComponent<ParticleSystem>().Play();
@@ -65,6 +67,7 @@ public class s2_col : MonoBehaviour {
 			else{
 				check++;
 				GameObject.Find ("Arrow7").GetComponent <tk2dSprite>().color = new Color(1,1,1,0);
+				GameObject.Find("part3").GetComponent<BoxCollider>().enabled = false;
 				Destroy(GameObject.Find("part3").GetComponent<BoxCollider>());
 				Destroy(GameObject.Find("part3").GetComponent<Rigidbody>());
 				GameObject.Find("stars4").GetComponent<ParticleSystem>().Play();
@@ -80,6 +83,7 @@ public class s2_col : MonoBehaviour {
 			else{
 				check++;
 				GameObject.Find ("Arrow8").GetComponent <tk2dSprite>().color = new Color(1,1,1,0);
+				GameObject.Find("part4").GetComponent<BoxCollider>().enabled = false;
 				Destroy(GameObject.Find("part4").GetComponent<BoxCollider>());
 				Destroy(GameObject.Find("part4").GetComponent<Rigidbody>());
 				GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();

@@ -38,12 +38,13 @@ public class s6_col : MonoBehaviour {
 					GameObject.Find("stain1").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,GameObject.Find("stain1").GetComponent<tk2dSprite>().color.a-.005f);
 				}
 				else{
-					// The else runs only once per stain because its collider and rigidbody are
-					// removed right after, ending the trigger contact.
+					// The else runs only once per stain because its collider is disabled at once,
+					// ending the trigger contact before the next physics step of the frame.
 					check++;
 					// Arrow numbers do not follow stain numbers; stain2 hides Arrow1 and stain1
 					// hides Arrow2.
 					GameObject.Find("Arrow2").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain1").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain1").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain1").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
@@ -60,6 +61,7 @@ public class s6_col : MonoBehaviour {
 				else{
 					check++;
 					GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain2").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain2").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain2").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
@@ -74,6 +76,7 @@ public class s6_col : MonoBehaviour {
 				else{
 					check++;
 					GameObject.Find("Arrow3").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain3").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain3").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain3").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
@@ -92,6 +95,7 @@ public class s6_col : MonoBehaviour {
 				}
 				else{
 					GameObject.Find("Arrow4").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain5").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain5").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain5").GetComponent<Rigidbody>());
 					// tool2 and tool4 play stars2; the other tools play stars1.
@@ -109,6 +113,7 @@ public class s6_col : MonoBehaviour {
 				}
 				else{
 					GameObject.Find("Arrow5").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain4").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain4").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain4").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
@@ -126,6 +131,7 @@ public class s6_col : MonoBehaviour {
 				else{
 					check_again++;
 					GameObject.Find("Arrow6").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain6").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain6").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain6").GetComponent<Rigidbody>());
 					GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();
@@ -140,6 +146,7 @@ public class s6_col : MonoBehaviour {
 				else{
 					check_again++;
 					GameObject.Find("Arrow7").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain7").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain7").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain7").GetComponent<Rigidbody>());
 					GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();
@@ -154,6 +161,7 @@ public class s6_col : MonoBehaviour {
 				else{
 					check_again++;
 					GameObject.Find("Arrow8").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
+					GameObject.Find("stain8").GetComponent<BoxCollider>().enabled = false;
 					UnityEngine.Object.Destroy(GameObject.Find("stain8").GetComponent<BoxCollider>());
 					UnityEngine.Object.Destroy(GameObject.Find("stain8").GetComponent<Rigidbody>());
 					GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();

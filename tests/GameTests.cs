@@ -36,6 +36,16 @@ public class GameTests
 		Engine.Frame();
 	}
 
+	/// <summary>Puts the tool on the sprite and runs frames until its alpha is gone (600 at most),
+	/// then a frame with a second physics step in it, as the engine runs when a frame is slow.</summary>
+	static void FadeUnder(string tool, string sprite)
+	{
+		GameObject.Find(tool).transform.position = At(sprite);
+		for (int n = 0; n < 600 && Alpha(sprite) > 0f; n++) Engine.Frame();
+		typeof(Engine).GetMethod("Physics", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+		Engine.Frame();
+	}
+
 	static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
 	static float Alpha(string name) { return GameObject.Find(name).GetComponent<tk2dSprite>().color.a; }
 	static bool Enabled(string name) { return GameObject.Find(name).GetComponent<tk2dButton>().enabled; }
@@ -102,6 +112,19 @@ public class GameTests
 	}
 
 	[Fact]
+	public void FanBrushCountsEachWingOnceWhenTwoPhysicsStepsFallInAFrame()
+	{
+		Level(2);
+		Run("wait 1.2\nclick screw1\nclick screw2\nclick screw3\nclick screw4\nwait 3");
+		for (int i = 1; i <= 4; i++)
+		{
+			Assert.NotNull(GameObject.Find("brush").GetComponent<ButtonEffect>());
+			FadeUnder("brush", "part" + i);
+		}
+		Assert.Null(GameObject.Find("brush").GetComponent<ButtonEffect>());
+	}
+
+	[Fact]
 	public void WatchIsAssembledThenReturnsToTheHubWithS1OneHigher()
 	{
 		Level(3);
@@ -143,6 +166,19 @@ public class GameTests
 			+ "drag tool4 -1.5 -0.3 220\ndrag tool4 1.5 -0.3 220\ndrag tool4 4.5 -0.3 220\nwait 3");
 		Assert.Equal(2.61f, At("next").x, 3);
 		Assert.Contains("LoadLevel 7", Run("click next"));
+	}
+
+	[Fact]
+	public void WashingCountsEachStainOnceWhenTwoPhysicsStepsFallInAFrame()
+	{
+		Level(6);
+		Run("wait 1.2");
+		foreach (string stain in new[] { "stain1", "stain2", "stain3" })
+		{
+			Assert.Null(GameObject.Find("tool2").GetComponent<s6_drag>());
+			FadeUnder("tool1", stain);
+		}
+		Assert.NotNull(GameObject.Find("tool2").GetComponent<s6_drag>());
 	}
 
 	[Fact]

@@ -105,11 +105,11 @@ namespace UnityEngine
 			return false;
 		}
 
-		/// <summary>Any two active objects whose boxes overlap get OnTriggerEnter on the first step of
-		/// the overlap and OnTriggerStay on each step of it, each with the other's collider.</summary>
+		/// <summary>Any two active objects whose enabled boxes overlap get OnTriggerEnter on the first
+		/// step of the overlap and OnTriggerStay on each step of it, each with the other's collider.</summary>
 		static void Physics()
 		{
-			List<BoxCollider> boxes = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<BoxCollider>()).ToList();
+			List<BoxCollider> boxes = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<BoxCollider>()).Where(c => c.enabled).ToList();
 			var now = new List<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)

@@ -164,7 +164,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class Collider : Component { }
+	/// <summary>A disabled collider takes no part in the physics step.</summary>
+	public class Collider : Component
+	{
+		public bool enabled = true;
+	}
 
 	/// <summary>A box of size times localScale, centred on the object's position.</summary>
 	public class BoxCollider : Collider
