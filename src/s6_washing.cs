@@ -188,6 +188,8 @@ public class s6_washing : MonoBehaviour {
 		Destroy (GameObject.Find ("tool2").GetComponent<BoxCollider> ());
 		Destroy (GameObject.Find ("tool2").GetComponent<ScaleBtnEffect> ());
 		iTween.Stop (GameObject.Find ("tool2"));
+		// The drag script goes while the tool is held, so OnMouseUp never undoes its tilt.
+		GameObject.Find ("tool2").transform.localRotation = Quaternion.Euler(0,0,0);
 		GameObject.Find ("tool2").GetComponent<tk2dSprite> ().SortingOrder=15;
 		iTween.MoveTo(GameObject.Find("tool2")  , iTween.Hash("x", 0f, "y", 0.36f, "islocal", true, "time", 0.6f, "easetype", iTween.EaseType.easeOutBounce));
 		// Returns the tool to unit scale over the same 0.6 s as the move.
@@ -209,6 +211,7 @@ public class s6_washing : MonoBehaviour {
 		Destroy (GameObject.Find ("tool3").GetComponent<BoxCollider> ());
 		Destroy (GameObject.Find ("tool3").GetComponent<ScaleBtnEffect> ());
 		iTween.Stop (GameObject.Find ("tool3"));
+		GameObject.Find ("tool3").transform.localRotation = Quaternion.Euler(0,0,0);
 		GameObject.Find ("tool3").GetComponent<tk2dSprite> ().SortingOrder=15;
 		iTween.MoveTo(GameObject.Find("tool3")  , iTween.Hash("x", 0f, "y", -0.3f, "islocal", true, "time", 0.6f, "easetype", iTween.EaseType.easeOutBounce));
 		iTween.ScaleTo(GameObject.Find("tool3")  , iTween.Hash("x", 1f, "y", 1f, "islocal", true, "time", 0.6f, "easetype", iTween.EaseType.linear));
@@ -231,6 +234,7 @@ public class s6_washing : MonoBehaviour {
 		Destroy (GameObject.Find ("tool4").GetComponent<BoxCollider> ());
 		Destroy (GameObject.Find ("tool4").GetComponent<ScaleBtnEffect> ());
 		iTween.Stop (GameObject.Find ("tool4"));
+		GameObject.Find ("tool4").transform.localRotation = Quaternion.Euler(0,0,0);
 		GameObject.Find ("tool4").GetComponent<tk2dSprite> ().SortingOrder=15;
 		iTween.MoveTo(GameObject.Find("tool4")  , iTween.Hash("x", 0f, "y", -1.31f, "islocal", true, "time", 0.6f, "easetype", iTween.EaseType.easeOutBounce));
 		iTween.ScaleTo(GameObject.Find("tool4")  , iTween.Hash("x", 1f, "y", 1f, "islocal", true, "time", 0.6f, "easetype", iTween.EaseType.linear));
