@@ -32,10 +32,10 @@ public class s4_drag : MonoBehaviour {
 		GameObject.Find ("Arrow").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0f);
 		iTween.Stop (GameObject.Find ("Arrow"));
 		if (GameObject.Find("Arrow").GetComponent<DownArrowEffect>() != null) {
-			UnityEngine.Object.Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
+			Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
 		}
 		if (GameObject.Find("Arrow").GetComponent<LeftArrowEffect>() != null) {
-			UnityEngine.Object.Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
+			Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
 		}
 
 		GameObject.Find ("Arrow").transform.localPosition = new Vector2 (pX, pY);
@@ -59,8 +59,8 @@ public class s4_drag : MonoBehaviour {
 						// Removing the drag script and collider ends further mouse events, so a
 						// snapped part cannot be picked up again and this block runs once per
 						// part.
-						UnityEngine.Object.Destroy(GameObject.Find(first_object).GetComponent<s4_drag>());
-						UnityEngine.Object.Destroy(GameObject.Find(first_object).GetComponent<BoxCollider>());
+						Destroy(GameObject.Find(first_object).GetComponent<s4_drag>());
+						Destroy(GameObject.Find(first_object).GetComponent<BoxCollider>());
 						GameObject.Find(first_object).GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 						GameObject.Find(second_object).GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,1f);
 						// Outlines are reparented under "new" once filled, which keeps the

@@ -32,8 +32,8 @@ public class s5_col : MonoBehaviour {
 				GameObject.Find("Arrow").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,0f);
 				// Removing drag and collider stops the item from being pulled out or triggering
 				// again.
-				UnityEngine.Object.Destroy(other.GetComponent<s5_drag>());
-				UnityEngine.Object.Destroy(other.GetComponent<BoxCollider>());
+				Destroy(other.GetComponent<s5_drag>());
+				Destroy(other.GetComponent<BoxCollider>());
 			}
 		}
 	}

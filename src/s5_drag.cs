@@ -24,10 +24,10 @@ public class s5_drag : MonoBehaviour {
 		GameObject.Find ("Arrow").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, 0f);
 		iTween.Stop (GameObject.Find ("Arrow"));
 		if (GameObject.Find("Arrow").GetComponent<DownArrowEffect>() != null) {
-			UnityEngine.Object.Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
+			Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
 		}
 		if (GameObject.Find("Arrow").GetComponent<LeftArrowEffect>() != null) {
-			UnityEngine.Object.Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
+			Destroy(GameObject.Find("Arrow").GetComponent<LeftArrowEffect>());
 		}
 		
 		GameObject.Find ("Arrow").transform.localPosition = new Vector2 (pX, pY);

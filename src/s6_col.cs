@@ -45,8 +45,8 @@ public class s6_col : MonoBehaviour {
 					// hides Arrow2.
 					GameObject.Find("Arrow2").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain1").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain1").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain1").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain1").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain1").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
 					GameObject.Find("voice"+UnityEngine.Random.Range(1,5)).GetComponent<AudioSource>().Play();
@@ -62,8 +62,8 @@ public class s6_col : MonoBehaviour {
 					check++;
 					GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain2").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain2").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain2").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain2").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain2").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
 					GameObject.Find("voice"+UnityEngine.Random.Range(1,5)).GetComponent<AudioSource>().Play();
@@ -77,8 +77,8 @@ public class s6_col : MonoBehaviour {
 					check++;
 					GameObject.Find("Arrow3").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain3").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain3").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain3").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain3").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain3").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
 					GameObject.Find("voice"+UnityEngine.Random.Range(1,5)).GetComponent<AudioSource>().Play();
@@ -96,8 +96,8 @@ public class s6_col : MonoBehaviour {
 				else{
 					GameObject.Find("Arrow4").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain5").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain5").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain5").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain5").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain5").GetComponent<Rigidbody>());
 					// tool2 and tool4 play stars2; the other tools play stars1.
 					GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
@@ -114,8 +114,8 @@ public class s6_col : MonoBehaviour {
 				else{
 					GameObject.Find("Arrow5").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain4").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain4").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain4").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain4").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain4").GetComponent<Rigidbody>());
 					GameObject.Find("stars1").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
 					GameObject.Find("voice"+UnityEngine.Random.Range(1,5)).GetComponent<AudioSource>().Play();
@@ -132,8 +132,8 @@ public class s6_col : MonoBehaviour {
 					check_again++;
 					GameObject.Find("Arrow6").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain6").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain6").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain6").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain6").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain6").GetComponent<Rigidbody>());
 					GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
 					GameObject.Find("voice"+UnityEngine.Random.Range(1,5)).GetComponent<AudioSource>().Play();
@@ -147,8 +147,8 @@ public class s6_col : MonoBehaviour {
 					check_again++;
 					GameObject.Find("Arrow7").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain7").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain7").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain7").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain7").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain7").GetComponent<Rigidbody>());
 					GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
 					GameObject.Find("voice"+UnityEngine.Random.Range(1,5)).GetComponent<AudioSource>().Play();
@@ -162,8 +162,8 @@ public class s6_col : MonoBehaviour {
 					check_again++;
 					GameObject.Find("Arrow8").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 					GameObject.Find("stain8").GetComponent<BoxCollider>().enabled = false;
-					UnityEngine.Object.Destroy(GameObject.Find("stain8").GetComponent<BoxCollider>());
-					UnityEngine.Object.Destroy(GameObject.Find("stain8").GetComponent<Rigidbody>());
+					Destroy(GameObject.Find("stain8").GetComponent<BoxCollider>());
+					Destroy(GameObject.Find("stain8").GetComponent<Rigidbody>());
 					GameObject.Find("stars2").GetComponent<ParticleSystem>().Play();
 					GameObject.Find("random"+UnityEngine.Random.Range(1,10)).GetComponent<AudioSource>().Play();
 					GameObject.Find("voice"+UnityEngine.Random.Range(1,5)).GetComponent<AudioSource>().Play();
