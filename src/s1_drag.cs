@@ -115,7 +115,7 @@ public class s1_drag:MonoBehaviour
 		if (transform.tag == "items") {
 			// Each item has a matching outline named with an "a" added, for example "item1" and
 			// "item1a".
-			string word_sprite=transform.name + "a";
+			string outline=transform.name + "a";
 			// The idle tween is paused so it does not pull the sprite away while it is dragged;
 			// the mouse-up handler resumes it.
 			iTween.Pause(gameObject);
@@ -123,7 +123,7 @@ public class s1_drag:MonoBehaviour
 			// on mouse up.
 			gameObject.GetComponent<tk2dSprite>().SortingOrder = 20;
 			// The outline is shown at half alpha as a hint while the item is held.
-			GameObject.Find(word_sprite).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0.5f);
+			GameObject.Find(outline).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0.5f);
 			}
 		//Bring the sprite to the front while mouse down 
 		if (transform.tag == "others") {
@@ -186,13 +186,13 @@ public class s1_drag:MonoBehaviour
 		// destroyed, this handler may still run for that release.
 		Cursor.visible = true;
 		if (transform.tag == "items") {
-			string word_sprite=transform.name + "a";
+			string outline=transform.name + "a";
 			iTween.Resume(gameObject);
 			gameObject.GetComponent<tk2dSprite> ().SortingOrder = sort_ord;
 			// A drop that misses sends the sprite back to where it stood when Start ran.
 			gameObject.transform.position = pos;
 			// Hides the hint outline again; a placed outline had already become fully visible.
-			GameObject.Find(word_sprite).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0f);
+			GameObject.Find(outline).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0f);
 			}
 		if (transform.tag == "others") {
 			iTween.Resume(gameObject);

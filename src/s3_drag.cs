@@ -138,12 +138,12 @@ public class s3_drag:MonoBehaviour
 		if (transform.tag == "parts") {
 			// Each part has a matching outline named with an "a" added, for example "part1" and
 			// "part1a".
-			string word_sprite=transform.name + "a";
+			string outline=transform.name + "a";
 			iTween.Pause(gameObject);
 			// Order 20 draws the held part above the others; sort_ord is put back on mouse up.
 			gameObject.GetComponent<tk2dSprite>().SortingOrder = 20;
 			// The outline is shown at half alpha as a hint while the part is held.
-			GameObject.Find(word_sprite).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0.5f);
+			GameObject.Find(outline).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0.5f);
 			}
 		if (ActionDownEvent != null)
 			ActionDownEvent();
@@ -167,12 +167,12 @@ public class s3_drag:MonoBehaviour
 	{	
 		Cursor.visible = true;
 		if (transform.tag == "parts") {
-			string word_sprite=transform.name + "a";
+			string outline=transform.name + "a";
 			iTween.Resume(gameObject);
 			gameObject.GetComponent<tk2dSprite> ().SortingOrder = sort_ord;
 			// A part that was not placed goes back to where it stood at Start.
 			gameObject.transform.position = pos;
-			GameObject.Find(word_sprite).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0f);
+			GameObject.Find(outline).GetComponent <tk2dSprite>().color = new Color(1, 1, 1, 0f);
 			}
 		if (ActionUpEvent != null)
 			ActionUpEvent();

@@ -123,13 +123,13 @@ public class s4_drag : MonoBehaviour {
 		// offset keeps the grab point under the finger.
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		if (transform.tag == "tools") {
-			string s = transform.name + "a";
+			string outline = transform.name + "a";
 			// The idle tween is paused during the drag and resumed on release so it does not fight
 			// the pointer.
 			iTween.Pause(gameObject);
 			// Raised to 20 so the dragged part draws above the rest of the scene.
 			gameObject.GetComponent<tk2dSprite>().SortingOrder = 20;
-			GameObject.Find (s).GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, .5f);
+			GameObject.Find (outline).GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, .5f);
 		}
 		if(ActionDownEvent != null) ActionDownEvent();
 	}
@@ -150,13 +150,13 @@ public class s4_drag : MonoBehaviour {
 	void OnMouseUp () {
 		Cursor.visible = true;
 		if (transform.tag == "tools") {
-			string s = transform.name + "a";
+			string outline = transform.name + "a";
 			iTween.Resume(gameObject);
 			gameObject.GetComponent<tk2dSprite>().SortingOrder = sort_ord;
 			// If the part snapped during this drag, its drag script is already destroyed and this
 			// handler no longer runs, so the snapped part is not sent back.
 			gameObject.transform.position = pos;
-			GameObject.Find (s).GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
+			GameObject.Find (outline).GetComponent<tk2dSprite>().color = new Color (1f, 1f, 1f, 0f);
 		}
 		if(ActionUpEvent != null) ActionUpEvent();
 	}
