@@ -15,7 +15,7 @@ public class s6_col : MonoBehaviour {
 	/// </summary>
 	int check_again;
 	/// <summary>
-	/// Shared guard, so only the first group to reach 3 fires its clean call.
+	/// Set once the clean call has fired, so it fires once. Each tool has its own s6_col.
 	/// </summary>
 	bool all;
 	
@@ -179,7 +179,7 @@ public class s6_col : MonoBehaviour {
 			GameObject.Find("s6_washing").GetComponent<s6_washing>().clean1();
 			all=true;
 		}
-		// Because all is shared, clean4 never fires if clean1 has fired first.
+		// tool4 gets a new s6_col, whose all is still false, so clean4 fires after clean1.
 		if(check_again==3 && !all){
 			GameObject.Find("s6_washing").GetComponent<s6_washing>().clean4();
 			all=true;
