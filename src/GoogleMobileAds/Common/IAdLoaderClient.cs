@@ -7,6 +7,7 @@ namespace GoogleMobileAds.Common
     /// A client for providing AdLoader functionality.
     internal interface IAdLoaderClient
     {
+        /// <summary>
         /// Send a request to load an ad.
         /// </summary>
         void LoadAd(AdRequest request);
