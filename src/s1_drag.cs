@@ -182,8 +182,8 @@ public class s1_drag:MonoBehaviour
 	//Mouse up
 	void OnMouseUp()
 	{	
-		// Resets the sprite even when a drop has just been handled; since the drag script is then
-		// destroyed, this handler may still run for that release.
+		// A handled drop has destroyed this script before the release, so this resets only a sprite
+		// that missed.
 		Cursor.visible = true;
 		if (transform.tag == "items") {
 			string outline=transform.name + "a";
